@@ -19,7 +19,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
 /// Entry point of the spraying application. It picks the operating screen from the saved
 /// configuration and builds the maintenance menus. It owns the application model and disposes it.
 /// </summary>
-public sealed class AplicativoPulverizacaoStartup : AplicativoPulverizacao, IDisposable
+public sealed class AplicativoPulverizacaoStartup : Solribex.Maquina.Apresentacao.ModeloApresentacao.GerenciarAplicativo.Aplicativos.AplicativoPulverizacao, IDisposable
 {
     private readonly MessageDialog messageDialog;
     private readonly NavigationController navigationController;

@@ -25,7 +25,7 @@ public class ModeloApresentacaoConfiguracaoIncremental1P : ModeloConfiguracaoPul
         fabricaNavegacaoCarrossel;
 
     /// <summary>
-    /// The configuration is looked up by the ModoTrabalhoIncremental1P identity, so this screen
+    /// The configuration is looked up by the Incremental1P identity, so this screen
     /// always loads the one-product incremental setup. Only the base constructor receives the
     /// controller, typed as ControladorLiquidoProduto1Incremental, which ties this screen to a
     /// one-product liquid controller.
@@ -37,7 +37,7 @@ public class ModeloApresentacaoConfiguracaoIncremental1P : ModeloConfiguracaoPul
         Factory<PresenterBase<ModeloApresentacaoNavegarCarrossel, EntradaNavegarCarrossel, Void>> fabricaNavegacaoCarrossel)
         : base(bus, messageDialog, synchronizatonContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
-                .ModoTrabalhoIncremental1P), modeloAplicativo, controladorLiquido, null)
+                .Incremental1P), modeloAplicativo, controladorLiquido, null)
     {
         this.fabricaNavegacaoCarrossel = fabricaNavegacaoCarrossel;
         // The commands are built after the base constructor has run, so the base class cannot see
@@ -96,7 +96,7 @@ public class ModeloApresentacaoConfiguracaoIncremental1PGuia : ModeloConfiguraca
 {
     /// <summary>
     /// Same controller type as the incremental one-product mode. Only the configuration identity
-    /// differs, ModoTrabalho1PGuiado rather than ModoTrabalhoIncremental1P, and that choice is the
+    /// differs, Incremental1PLiga rather than Incremental1P, and that choice is the
     /// whole difference between the two screens. Unlike the incremental variant, it takes no
     /// carousel navigation factory.
     /// </summary>
@@ -106,7 +106,7 @@ public class ModeloApresentacaoConfiguracaoIncremental1PGuia : ModeloConfiguraca
         ControladorLiquidoProduto1Incremental controladorLiquido)
         : base(bus, messageDialog, synchronizatonContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
-                .ModoTrabalho1PGuiado), modeloAplicativo, controladorLiquido, null)
+                .Incremental1PLiga), modeloAplicativo, controladorLiquido, null)
     {
         // Commands are created in the same order and the same way as in the other modes, each
         // wrapping a private task of this class.
@@ -155,7 +155,7 @@ public class ModeloApresentacaoConfiguracaoIncremental1PGuia : ModeloConfiguraca
 public class ModeloApresentacaoConfiguracaoIncremental2P : ModeloConfiguracaoPulverizacao<ControladorLiquidoProduto2Incremental, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
 {
     /// <summary>
-    /// The configuration is looked up by the ModoTrabalhoIncremental2P identity, and the controller
+    /// The configuration is looked up by the Incremental2P identity, and the controller
     /// must be the two-product incremental type, so the configuration and the controller stay
     /// matched at compile time.
     /// </summary>
@@ -165,7 +165,7 @@ public class ModeloApresentacaoConfiguracaoIncremental2P : ModeloConfiguracaoPul
         ControladorLiquidoProduto2Incremental controladorLiquido)
         : base(bus, messageDialog, synchronizatonContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
-                .ModoTrabalhoIncremental2P), modeloAplicativo, controladorLiquido, null)
+                .Incremental2P), modeloAplicativo, controladorLiquido, null)
     {
         // The command set is identical to the one-product modes. The product count shows only in
         // the controller type and the configuration identity.
@@ -215,7 +215,7 @@ public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ModeloConfiguraca
 {
     /// <summary>
     /// The only difference from ModeloApresentacaoConfiguracaoIncremental2P is the
-    /// ModoTrabalho2PGuiado identity. Changing it to the incremental identity would make the two
+    /// Incremental2PLiga identity. Changing it to the incremental identity would make the two
     /// screens load the same configuration.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental2PGuia(Bus bus, MessageDialog messageDialog,
@@ -224,7 +224,7 @@ public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ModeloConfiguraca
         ControladorLiquidoProduto2Incremental controladorLiquido)
         : base(bus, messageDialog, synchronizatonContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
-                .ModoTrabalho2PGuiado), modeloAplicativo, controladorLiquido, null)
+                .Incremental2PLiga), modeloAplicativo, controladorLiquido, null)
     {
         this.ComandoDose = new SynchronizedCommand(this.TaskDose);
         this.ComandoAlarme = new SynchronizedCommand(this.TaskAlarme);
@@ -271,7 +271,7 @@ public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ModeloConfiguraca
 public class ModeloApresentacaoConfiguracaoIncremental3P : ModeloConfiguracaoPulverizacao<ControladorLiquidoProduto3Incremental, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
 {
     /// <summary>
-    /// The configuration is looked up by the ModoTrabalhoIncremental3P identity and paired with the
+    /// The configuration is looked up by the Incremental3P identity and paired with the
     /// three-product controller. Unlike the one- and two-product modes, no guided three-product
     /// variant is defined in this file.
     /// </summary>
@@ -281,7 +281,7 @@ public class ModeloApresentacaoConfiguracaoIncremental3P : ModeloConfiguracaoPul
         ControladorLiquidoProduto3Incremental controladorLiquido)
         : base(bus, messageDialog, synchronizatonContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
-                .ModoTrabalhoIncremental3P), modeloAplicativo, controladorLiquido, null)
+                .Incremental3P), modeloAplicativo, controladorLiquido, null)
     {
         // As in every mode here, all five commands wrap tasks that complete immediately.
         this.ComandoDose = new SynchronizedCommand(this.TaskDose);

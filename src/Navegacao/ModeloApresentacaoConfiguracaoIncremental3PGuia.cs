@@ -20,7 +20,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoProduto3Incremental, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The application configuration is looked up from the G_3P identity, so this screen always
+        /// The application configuration is looked up from the Incremental3PLiga identity, so this screen always
         /// opens with that configuration whatever the caller holds. The last base argument is
         /// passed as null.
         /// </summary>
@@ -34,7 +34,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(
                                                                                   IdentidadeConfiguracaoAplicativoPulverizacao
-                                                                                      .G_3P)
+                                                                                      .Incremental3PLiga)
                                                                             ,
                                                                              modeloAplicativo,
                                                                              controladorLiquido,

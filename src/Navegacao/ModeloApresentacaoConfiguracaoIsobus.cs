@@ -5,7 +5,6 @@ using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioCapacidade.Aplicativos.Especificos;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioCapacidade.Configuracoes.Generico;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores.Genericos;
-using Solribex.Maquina.Cadastro.ModeloAplicacao.Utilidades;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioCapacidade.ModuloPulverizacao.ConfiguracaoAplicativos;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Base;
 using Solribex.Maquina.Controladores.ControladorLiquido.ModeloApresentacao.Controladores;
@@ -21,7 +20,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoIsobus, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The configuration comes from the Isobus identity; swapping it for IsobusGuia would give
+        /// The configuration comes from the Isobus identity; swapping it for IsobusLiga would give
         /// this screen the guidance configuration. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoIsobus(Bus bus, MessageDialog messageDialog,

@@ -5,7 +5,6 @@ using Solribex.Framework.Aplicacao.Messaging;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioCapacidade.Aplicativos.Especificos;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioCapacidade.Configuracoes.Generico;
 using Solribex.Maquina.Cadastro.ModeloAplicacao.DominioControlador.Controladores.Genericos;
-using Solribex.Maquina.Cadastro.ModeloAplicacao.Utilidades;
 using Solribex.Maquina.Cadastro.ServicoAplicacao.DominioCapacidade.ModuloPulverizacao.ConfiguracaoAplicativos;
 using Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentacao.Base;
 using Solribex.Maquina.Controladores.ControladorLiquido.ModeloApresentacao.Controladores;
@@ -21,7 +20,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoIsobus, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The configuration is resolved from the IsobusGuia identity; this identity is the only
+        /// The configuration is resolved from the IsobusLiga identity; this identity is the only
         /// difference from the plain ISOBUS screen. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoIsobusGuia(Bus bus, MessageDialog messageDialog,
@@ -32,7 +31,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
                                                                  synchronizatonContext,
                                                                  navigationController,
                                                                  ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(
-                                                                     IdentidadeConfiguracaoAplicativoPulverizacao.IsobusGuia)
+                                                                     IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga)
                                                                 ,
                                                                  modeloAplicativo,
                                                                  controladorLiquido,

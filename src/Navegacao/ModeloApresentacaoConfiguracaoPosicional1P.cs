@@ -19,7 +19,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoProduto1Posicional, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The configuration is resolved from the P_1 identity; the guidance variant uses P_1Guia
+        /// The configuration is resolved from the Posicional1P identity; the guidance variant uses Posicional1PLiga
         /// with the same controller type. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoPosicional1P(Bus bus, MessageDialog messageDialog,
@@ -32,7 +32,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(
                                                                                   IdentidadeConfiguracaoAplicativoPulverizacao
-                                                                                      .P_1)
+                                                                                      .Posicional1P)
                                                                             ,
                                                                              modeloAplicativo,
                                                                              controladorLiquido,

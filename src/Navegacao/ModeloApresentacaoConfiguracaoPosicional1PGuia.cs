@@ -19,8 +19,8 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoProduto1Posicional, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The configuration is resolved from the P_1Guia identity; this identity is the only
-        /// difference from the P_1 screen. The last base argument is passed as null.
+        /// The configuration is resolved from the Posicional1PLiga identity; this identity is the only
+        /// difference from the Posicional1P screen. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoPosicional1PGuia(Bus bus, MessageDialog messageDialog,
             SynchronizationContext synchronizatonContext, NavigationController navigationController,
@@ -32,7 +32,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(
                                                                                   IdentidadeConfiguracaoAplicativoPulverizacao
-                                                                                      .P_1Guia)
+                                                                                      .Posicional1PLiga)
                                                                             ,
                                                                              modeloAplicativo,
                                                                              controladorLiquido,

@@ -19,7 +19,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         ControladorLiquidoProduto2Posicional, ModeloControladorVeiculo>, ComandosPulverizacaoBasica
     {
         /// <summary>
-        /// The configuration is resolved from the P_2 identity, which must match the
+        /// The configuration is resolved from the Posicional2P identity, which must match the
         /// ControladorLiquidoProduto2Posicional controller passed in. The last base argument is
         /// passed as null.
         /// </summary>
@@ -33,7 +33,7 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(
                                                                                   IdentidadeConfiguracaoAplicativoPulverizacao
-                                                                                      .P_2)
+                                                                                      .Posicional2P)
                                                                             ,
                                                                              modeloAplicativo,
                                                                              controladorLiquido,
