@@ -25,7 +25,6 @@ namespace Solribex.Presentation.View
 
         public Task PushAsync<TModel, TInput, TOutput>(PresenterBase<TModel, TInput, TOutput> presenter, TInput input) where TModel : notnull
         {
-            presenter.Input = input;
             pilha.Add((presenter.Model, input));
             return Task.CompletedTask;
         }
@@ -85,7 +84,5 @@ namespace Solribex.Presentation.View.UseCase
     public class PresenterBase<TModel, TInput, TOutput>(TModel model) where TModel : notnull
     {
         public TModel Model { get; } = model;
-
-        public TInput? Input { get; internal set; }
     }
 }

@@ -34,53 +34,33 @@ public class AplicativoTests
     }
 
     [Theory]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1P, typeof(ModeloApresentacaoConfiguracaoIncremental1P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental1PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2P, typeof(ModeloApresentacaoConfiguracaoIncremental2P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental2PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3P, typeof(ModeloApresentacaoConfiguracaoIncremental3P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental3PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1P, typeof(ModeloApresentacaoConfiguracaoPosicional1P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional1PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2P, typeof(ModeloApresentacaoConfiguracaoPosicional2P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional2PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3P, typeof(ModeloApresentacaoConfiguracaoPosicional3P))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional3PGuia))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Isobus, typeof(ModeloApresentacaoConfiguracaoIsobus))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga, typeof(ModeloApresentacaoConfiguracaoIsobusGuia))]
-    public async Task Navegacao_abre_a_tela_da_identidade_com_a_sua_configuracao(IdentidadeConfiguracaoAplicativoPulverizacao identidade, Type tela)
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1P, typeof(ModeloApresentacaoConfiguracaoIncremental1P), typeof(ControladorLiquidoProduto1Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental1PGuia), typeof(ControladorLiquidoProduto1Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2P, typeof(ModeloApresentacaoConfiguracaoIncremental2P), typeof(ControladorLiquidoProduto2Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental2PGuia), typeof(ControladorLiquidoProduto2Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3P, typeof(ModeloApresentacaoConfiguracaoIncremental3P), typeof(ControladorLiquidoProduto3Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3PLiga, typeof(ModeloApresentacaoConfiguracaoIncremental3PGuia), typeof(ControladorLiquidoProduto3Incremental))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1P, typeof(ModeloApresentacaoConfiguracaoPosicional1P), typeof(ControladorLiquidoProduto1Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional1PGuia), typeof(ControladorLiquidoProduto1Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2P, typeof(ModeloApresentacaoConfiguracaoPosicional2P), typeof(ControladorLiquidoProduto2Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional2PGuia), typeof(ControladorLiquidoProduto2Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3P, typeof(ModeloApresentacaoConfiguracaoPosicional3P), typeof(ControladorLiquidoProduto3Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga, typeof(ModeloApresentacaoConfiguracaoPosicional3PGuia), typeof(ControladorLiquidoProduto3Posicional))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Isobus, typeof(ModeloApresentacaoConfiguracaoIsobus), typeof(ControladorLiquidoIsobus))]
+    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga, typeof(ModeloApresentacaoConfiguracaoIsobusGuia), typeof(ControladorLiquidoIsobus))]
+    public async Task Navegacao_abre_a_tela_da_identidade_cujos_comandos_operam_o_seu_controlador(
+        IdentidadeConfiguracaoAplicativoPulverizacao identidade, Type tipoTela, Type tipoControlador)
     {
         using var sessao = new Sessao(Sessao.Setup($"\"{identidade}\""));
 
         await sessao.Aplicativo.Navegacao(CancellationToken.None);
 
         var modelo = Assert.Single(sessao.Pilha).Modelo;
-        Assert.IsType(tela, modelo);
-        Assert.Equal(new ConfiguracaoAplicativo(identidade), tela.GetProperty("Configuracao")!.GetValue(modelo));
-    }
+        Assert.IsType(tipoTela, modelo);
+        Assert.Equal(new ConfiguracaoAplicativo(identidade), tipoTela.GetProperty("Configuracao")!.GetValue(modelo));
 
-    [Theory]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1P, typeof(ControladorLiquidoProduto1Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1PLiga, typeof(ControladorLiquidoProduto1Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2P, typeof(ControladorLiquidoProduto2Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2PLiga, typeof(ControladorLiquidoProduto2Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3P, typeof(ControladorLiquidoProduto3Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3PLiga, typeof(ControladorLiquidoProduto3Incremental))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1P, typeof(ControladorLiquidoProduto1Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1PLiga, typeof(ControladorLiquidoProduto1Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2P, typeof(ControladorLiquidoProduto2Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga, typeof(ControladorLiquidoProduto2Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3P, typeof(ControladorLiquidoProduto3Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga, typeof(ControladorLiquidoProduto3Posicional))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.Isobus, typeof(ControladorLiquidoIsobus))]
-    [InlineData(IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga, typeof(ControladorLiquidoIsobus))]
-    public async Task Os_comandos_da_tela_operam_o_seu_controlador_e_voltar_a_fecha(IdentidadeConfiguracaoAplicativoPulverizacao identidade, Type tipoControlador)
-    {
-        using var sessao = new Sessao(Sessao.Setup($"\"{identidade}\""));
-        await sessao.Aplicativo.Navegacao(CancellationToken.None);
-        var tela = Assert.IsAssignableFrom<ComandosPulverizacaoBasica>(sessao.Pilha[0].Modelo);
+        var tela = (ComandosPulverizacaoBasica)modelo;
         var controlador = (ControladorLiquidoBase)sessao.Provider.GetRequiredService(tipoControlador);
-
         tela.ComandoAlterarStatus.Execute(null);
         tela.ComandoAlterarStatusSecao.Execute(3);
         tela.ComandoAlterarCorte.Execute(null);
