@@ -67,6 +67,8 @@ public class AplicativoTests
         tela.ComandoAlterarCorteSecao.Execute(2);
         foreach (var comando in new[] { tela.ComandoDose, tela.ComandoAlarme, tela.ComandoTanque, tela.ComandoCalibracao, tela.ComandoSimulacao })
             comando.Execute(null);
+        Assert.Throws<ArgumentNullException>(() => tela.ComandoAlterarStatusSecao.Execute(null));
+        Assert.Throws<ArgumentNullException>(() => tela.ComandoAlterarCorteSecao.Execute(null));
 
         Assert.True(controlador.Ligado);
         Assert.True(controlador.CorteAutomatico);

@@ -25,9 +25,10 @@ public abstract class ModeloConfiguracaoPulverizacao<TControladorLiquido, TModel
         this.Configuracao = configuracao;
         this.ComandoAlterarStatus = new SynchronizedCommand(controladorLiquido.AlterarStatus);
         this.ComandoAlterarCorte = new SynchronizedCommand(controladorLiquido.AlterarCorte);
-        // The view passes the section number as the command's parameter.
-        this.ComandoAlterarStatusSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarStatusSecao(Convert.ToInt32(secao, CultureInfo.InvariantCulture)));
-        this.ComandoAlterarCorteSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarCorteSecao(Convert.ToInt32(secao, CultureInfo.InvariantCulture)));
+        // The view passes the section number as the command's parameter; without one, no section
+        // is switched (Convert would read null as section 0).
+        this.ComandoAlterarStatusSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarStatusSecao(Convert.ToInt32(secao ?? throw new ArgumentNullException(nameof(secao)), CultureInfo.InvariantCulture)));
+        this.ComandoAlterarCorteSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarCorteSecao(Convert.ToInt32(secao ?? throw new ArgumentNullException(nameof(secao)), CultureInfo.InvariantCulture)));
         this.ComandoVoltar = new SynchronizedCommand(navigationController.PopAsync);
     }
 
