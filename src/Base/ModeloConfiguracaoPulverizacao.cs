@@ -25,12 +25,17 @@ public abstract class ModeloConfiguracaoPulverizacao<TControladorLiquido, TModel
         this.Configuracao = configuracao;
         this.ComandoAlterarStatus = new SynchronizedCommand(controladorLiquido.AlterarStatus);
         this.ComandoAlterarCorte = new SynchronizedCommand(controladorLiquido.AlterarCorte);
-        // The view passes the section number as the command's parameter; without one, no section
-        // is switched (Convert would read null as section 0).
-        this.ComandoAlterarStatusSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarStatusSecao(Convert.ToInt32(secao ?? throw new ArgumentNullException(nameof(secao)), CultureInfo.InvariantCulture)));
-        this.ComandoAlterarCorteSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarCorteSecao(Convert.ToInt32(secao ?? throw new ArgumentNullException(nameof(secao)), CultureInfo.InvariantCulture)));
+        this.ComandoAlterarStatusSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarStatusSecao(NumeroSecao(secao)));
+        this.ComandoAlterarCorteSecao = new SynchronizedCommand(secao => controladorLiquido.AlterarCorteSecao(NumeroSecao(secao)));
         this.ComandoVoltar = new SynchronizedCommand(navigationController.PopAsync);
     }
+
+    /// <summary>
+    /// The view passes the section number as the command's parameter; without one, no section is
+    /// switched (Convert would read null as section 0).
+    /// </summary>
+    private static int NumeroSecao(object? secao) =>
+        Convert.ToInt32(secao ?? throw new ArgumentNullException(nameof(secao)), CultureInfo.InvariantCulture);
 
     public ConfiguracaoAplicativo Configuracao { get; }
     public ICommand ComandoAlterarStatusSecao { get; }
