@@ -31,11 +31,11 @@ public class ModeloApresentacaoConfiguracaoIncremental1P : ModeloConfiguracaoPul
     /// one-product liquid controller.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental1P(Bus bus, MessageDialog messageDialog,
-        System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
         ModeloAplicativoPulverizacao modeloAplicativo,
         ControladorLiquidoProduto1Incremental controladorLiquido,
         Factory<PresenterBase<ModeloApresentacaoNavegarCarrossel, EntradaNavegarCarrossel, Void>> fabricaNavegacaoCarrossel)
-        : base(bus, messageDialog, synchronizatonContext, navigationController,
+        : base(bus, messageDialog, synchronizationContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
                 .Incremental1P), modeloAplicativo, controladorLiquido, null)
     {
@@ -101,10 +101,10 @@ public class ModeloApresentacaoConfiguracaoIncremental1PGuia : ModeloConfiguraca
     /// carousel navigation factory.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental1PGuia(Bus bus, MessageDialog messageDialog,
-        System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
         ModeloAplicativoPulverizacao modeloAplicativo,
         ControladorLiquidoProduto1Incremental controladorLiquido)
-        : base(bus, messageDialog, synchronizatonContext, navigationController,
+        : base(bus, messageDialog, synchronizationContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
                 .Incremental1PLiga), modeloAplicativo, controladorLiquido, null)
     {
@@ -160,10 +160,10 @@ public class ModeloApresentacaoConfiguracaoIncremental2P : ModeloConfiguracaoPul
     /// matched at compile time.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental2P(Bus bus, MessageDialog messageDialog,
-        System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
         ModeloAplicativoPulverizacao modeloAplicativo,
         ControladorLiquidoProduto2Incremental controladorLiquido)
-        : base(bus, messageDialog, synchronizatonContext, navigationController,
+        : base(bus, messageDialog, synchronizationContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
                 .Incremental2P), modeloAplicativo, controladorLiquido, null)
     {
@@ -219,10 +219,10 @@ public class ModeloApresentacaoConfiguracaoIncremental2PGuia : ModeloConfiguraca
     /// screens load the same configuration.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental2PGuia(Bus bus, MessageDialog messageDialog,
-        System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
         ModeloAplicativoPulverizacao modeloAplicativo,
         ControladorLiquidoProduto2Incremental controladorLiquido)
-        : base(bus, messageDialog, synchronizatonContext, navigationController,
+        : base(bus, messageDialog, synchronizationContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
                 .Incremental2PLiga), modeloAplicativo, controladorLiquido, null)
     {
@@ -276,10 +276,10 @@ public class ModeloApresentacaoConfiguracaoIncremental3P : ModeloConfiguracaoPul
     /// variant is defined in this file.
     /// </summary>
     public ModeloApresentacaoConfiguracaoIncremental3P(Bus bus, MessageDialog messageDialog,
-        System.Threading.SynchronizationContext synchronizatonContext, NavigationController navigationController,
+        System.Threading.SynchronizationContext synchronizationContext, NavigationController navigationController,
         ModeloAplicativoPulverizacao modeloAplicativo,
         ControladorLiquidoProduto3Incremental controladorLiquido)
-        : base(bus, messageDialog, synchronizatonContext, navigationController,
+        : base(bus, messageDialog, synchronizationContext, navigationController,
             ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao
                 .Incremental3P), modeloAplicativo, controladorLiquido, null)
     {

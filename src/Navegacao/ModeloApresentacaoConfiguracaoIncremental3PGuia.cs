@@ -25,11 +25,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoIncremental3PGuia(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoProduto3Incremental controladorLiquido) : base(bus,
                                                                              messageDialog,
-                                                                             synchronizatonContext,
+                                                                             synchronizationContext,
                                                                              navigationController,
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(

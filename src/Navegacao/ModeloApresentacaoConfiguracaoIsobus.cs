@@ -24,11 +24,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// this screen the guidance configuration. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoIsobus(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoIsobus controladorLiquido) : base(bus,
                                                                  messageDialog,
-                                                                 synchronizatonContext,
+                                                                 synchronizationContext,
                                                                  navigationController,
                                                                  ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(
                                                                      IdentidadeConfiguracaoAplicativoPulverizacao.Isobus)

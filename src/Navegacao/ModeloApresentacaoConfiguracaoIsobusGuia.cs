@@ -24,11 +24,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// difference from the plain ISOBUS screen. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoIsobusGuia(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoIsobus controladorLiquido) : base(bus,
                                                                  messageDialog,
-                                                                 synchronizatonContext,
+                                                                 synchronizationContext,
                                                                  navigationController,
                                                                  ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(
                                                                      IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga)

@@ -23,11 +23,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// with the same controller type. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoPosicional1P(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoProduto1Posicional controladorLiquido) : base(bus,
                                                                              messageDialog,
-                                                                             synchronizatonContext,
+                                                                             synchronizationContext,
                                                                              navigationController,
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(

@@ -23,11 +23,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// difference from the Posicional1P screen. The last base argument is passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoPosicional1PGuia(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoProduto1Posicional controladorLiquido) : base(bus,
                                                                              messageDialog,
-                                                                             synchronizatonContext,
+                                                                             synchronizationContext,
                                                                              navigationController,
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(

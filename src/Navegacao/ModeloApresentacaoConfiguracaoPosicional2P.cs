@@ -24,11 +24,11 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// passed as null.
         /// </summary>
         public ModeloApresentacaoConfiguracaoPosicional2P(Bus bus, MessageDialog messageDialog,
-            SynchronizationContext synchronizatonContext, NavigationController navigationController,
+            SynchronizationContext synchronizationContext, NavigationController navigationController,
             ModeloAplicativoPulverizacao modeloAplicativo,
             ControladorLiquidoProduto2Posicional controladorLiquido) : base(bus,
                                                                              messageDialog,
-                                                                             synchronizatonContext,
+                                                                             synchronizationContext,
                                                                              navigationController,
                                                                              ServicoConfiguracaoAplicativoPulverizacao
                                                                               .ConfiguracaoAplicativo(

@@ -26,8 +26,8 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// it must stay paired with the two-product controller type taken here. The trailing null
         /// fills the base constructor's last parameter.
         /// </summary>
-        public ModeloApresentacaoConfiguracaoPosicional2PGuia(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicativoPulverizacao modeloAplicativo, ControladorLiquidoProduto2Posicional controladorLiquido)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga), modeloAplicativo, controladorLiquido, null)
+        public ModeloApresentacaoConfiguracaoPosicional2PGuia(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicativoPulverizacao modeloAplicativo, ControladorLiquidoProduto2Posicional controladorLiquido)
+            : base(bus, messageDialog, synchronizationContext, navigationController, ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga), modeloAplicativo, controladorLiquido, null)
         {
             // All five commands are created once here and exposed through get-only properties, so
             // a view keeps binding to the same instances for the life of the screen.

@@ -27,8 +27,8 @@ namespace Solribex.Maquina.Controladores.AplicativoPulverizacao.ModeloApresentac
         /// it must stay paired with the three-product controller type taken here. The trailing null
         /// fills the base constructor's last parameter.
         /// </summary>
-        public ModeloApresentacaoConfiguracaoPosicional3PGuia(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizatonContext, NavigationController navigationController, ModeloAplicativoPulverizacao modeloAplicativo, ControladorLiquidoProduto3Posicional controladorLiquido)
-            : base(bus, messageDialog, synchronizatonContext, navigationController, ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga), modeloAplicativo, controladorLiquido, null)
+        public ModeloApresentacaoConfiguracaoPosicional3PGuia(Bus bus, MessageDialog messageDialog, SynchronizationContext synchronizationContext, NavigationController navigationController, ModeloAplicativoPulverizacao modeloAplicativo, ControladorLiquidoProduto3Posicional controladorLiquido)
+            : base(bus, messageDialog, synchronizationContext, navigationController, ServicoConfiguracaoAplicativoPulverizacao.ConfiguracaoAplicativo(IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga), modeloAplicativo, controladorLiquido, null)
         {
             // All five commands are created once here and exposed through get-only properties, so
             // a view keeps binding to the same instances for the life of the screen.
