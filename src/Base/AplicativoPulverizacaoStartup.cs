@@ -281,7 +281,7 @@ public sealed class AplicativoPulverizacaoStartup : Solribex.Maquina.Apresentaca
     /// This builds a carousel with only the two GPS antenna screens, under the installation title
     /// key.
     /// </summary>
-    private async Task FancaoBtnGps()
+    private async Task FuncaoBtnGps()
     {
         ItemNavegarCarrossel[] items =
         [
