@@ -251,14 +251,13 @@ public sealed class AplicativoPulverizacaoStartup : Solribex.Maquina.Apresentaca
 
         // First throws InvalidOperationException when no controller type has the Pulverizacao
         // application type, so this button fails on a setup without a spraying controller. The
-        // double cast carries the numeric value of Valor over to
-        // IdentidadeTipoControladorPulverizacao, so both enums must keep matching numbers for each
-        // controller type.
+        // cast carries the number in Valor over to IdentidadeTipoControladorPulverizacao, so both
+        // must keep matching numbers for each controller type.
         var identidade = this.modeloAplicativoPulverizacao.IdentidadesTiposControlador.First(x => x.IdentidadeTipoAplicacao == FabricaIdentidadeTipoAplicacao.Pulverizacao);
 
         await navigationController.PushAsync(
             fabricaApresentacaoConfiguracaoFluxoIncremental.Create(),
-            (IdentidadeTipoControladorPulverizacao)(int)identidade.Valor);
+            (IdentidadeTipoControladorPulverizacao)identidade.Valor);
     }
 
     private async Task FuncaoBtnConfiguracaoFluxo()
@@ -274,7 +273,7 @@ public sealed class AplicativoPulverizacaoStartup : Solribex.Maquina.Apresentaca
 
         await navigationController.PushAsync(
             fabricaApresentacaoConfiguracaoFluxo.Create(),
-            (IdentidadeTipoControladorPulverizacao)(int)identidade.Valor);
+            (IdentidadeTipoControladorPulverizacao)identidade.Valor);
     }
 
     /// <summary>
