@@ -182,65 +182,59 @@ public sealed class AplicativoPulverizacaoStartup : Solribex.Maquina.Apresentaca
         // identity that LerConfiguracao loads into the model.
         await this.LerConfiguracao();
 
-        Task x;
-
         // Each configuration identity maps to exactly one operating screen. The Liga variants open
         // the Guia presenters, and the others open the plain ones. A new identity needs its own
         // case and factory here, or it falls to the default and throws.
         switch (this.modeloAplicativoPulverizacao.IdentidadeConfiguracaoAplicativoPulverizacao)
         {
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1P:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional1P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional1P.Create());
                 break;
 
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1P:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental1P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental1P.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional1PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional1PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional1PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental1PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental1PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental1PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2P:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional2P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional2P.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2P:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental2P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental2P.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional2PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional2PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional2PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental2PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental2PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental2PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3P:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional3P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional3P.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3P:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental3P.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental3P.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Posicional3PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoPosicional3PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoPosicional3PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Incremental3PLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoIncremental3PGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIncremental3PGuia.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.Isobus:
-                x = this.navigationController.PushAsync(this.pulverizacaoIsobus.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIsobus.Create());
                 break;
             case IdentidadeConfiguracaoAplicativoPulverizacao.IsobusLiga:
-                x = this.navigationController.PushAsync(this.pulverizacaoIsobusGuia.Create());
+                await this.navigationController.PushAsync(this.pulverizacaoIsobusGuia.Create());
                 break;
             default:
                 // The exception is thrown before any screen is pushed, so an unknown configuration
                 // leaves the navigation stack untouched.
                 throw new InvalidOperationException($"Configuração do aplicativo Pulverizacao não suportada: {this.modeloAplicativoPulverizacao.IdentidadeConfiguracaoAplicativoPulverizacao}.");
         }
-
-        // The push is started inside the switch and awaited only here, after exactly one case has
-        // set x.
-        await x;
     }
 
     private async Task FuncaoBtnConfiguracaoFluxoIncremental()
